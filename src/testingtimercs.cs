@@ -167,6 +167,7 @@ void playbtnsound()
 			int tempxm = PlayerPrefs.GetInt("savedsound");
 						if (tempxm == 0)
 							{
+							GameObject.Find("btnclick").GetComponent<AudioSource>().Play();
 							}
 			}
 
