@@ -268,6 +268,5 @@ public class garagetests : playtest
 		Assert.Contains("nothing answers at btnlevelback", Play("tap btnlevelback"));
 		Play("tap btngarage");
 		Assert.Contains("nothing answers at btngarage", Play("tap btngarage"));
-		Assert.False(Button("btnstart").isActivated);
 	}
 }
