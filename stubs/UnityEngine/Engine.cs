@@ -62,11 +62,7 @@ namespace UnityEngine
 			now += deltaTime;
 			Time.time = (float)now;
 			Time.deltaTime = deltaTime;
-			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject go in Objects)
-			{
-				go.components.ForEach(component => { if (component is MonoBehaviour) behaviours.Add((MonoBehaviour)component); });
-			}
+			List<MonoBehaviour> behaviours = Behaviours();
 			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (Running(behaviour) && !behaviour.started)
@@ -107,10 +103,21 @@ namespace UnityEngine
 		// OnApplicationQuit, to every script in the scene
 		public static void Quit()
 		{
+			foreach (MonoBehaviour behaviour in Behaviours())
+			{
+				Call(behaviour, "OnApplicationQuit", null);
+			}
+		}
+
+		// every script in the scene, in the order of its objects
+		static List<MonoBehaviour> Behaviours()
+		{
+			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			foreach (GameObject go in Objects)
 			{
-				go.components.ForEach(component => { if (component is MonoBehaviour) Call((MonoBehaviour)component, "OnApplicationQuit", null); });
+				go.components.ForEach(component => { if (component is MonoBehaviour) behaviours.Add((MonoBehaviour)component); });
 			}
+			return behaviours;
 		}
 
 		static bool Running(MonoBehaviour behaviour)
