@@ -36,7 +36,7 @@ public static class scenes
 		{
 			GameObject car = Make(i + "Car", cars);
 			Make("Body_1", car.transform).AddComponent<Renderer>();
-			car.SetActive(i == 1);
+			car.SetActive(false);
 		}
 		Make("lockobj", null);
 		Labels(Make("segpricecontainer", null).transform, "lblsegprice");
