@@ -17,6 +17,7 @@ public class checkpointcs : MonoBehaviour
 		// Font size follows screen width, e.g. 1280 pixels wide gives a size of 32.
 		GameObject.Find("lblachieve").GetComponent<GUIText>().fontSize = (int)(Screen.width * 0.025f);
 		selectedmode = PlayerPrefs.GetInt("selectedmode");
+		PlayerPrefs.SetFloat ("kmpassed",0); // a run that never writes its distance adds nothing
 		
 		
 		// Mode 2 shows distance and opens every teleporter; the other modes count pickups and
