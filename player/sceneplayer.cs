@@ -1,6 +1,6 @@
 // The scene player: the host's part that Unity plays in the game. It loads garagescene, runs one
-// frame, then takes commands on standard input (see README.md); tap, enter, drive and send each
-// run one frame after the event, as the engine would.
+// frame, then takes commands on standard input (see README.md); tap, enter and drive each run
+// one frame after the event, as the engine would.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -57,16 +57,6 @@ public static class sceneplayer
 			case "drive":
 				RCCCarControllerV2.km += Number(name);
 				break;
-			case "send":
-				int last = name.LastIndexOf(' ');
-				target = last < 0 ? null : GameObject.Find(name.Substring(0, last));
-				if (!target)
-				{
-					Console.WriteLine("no active object at " + name);
-					return true;
-				}
-				target.SendMessage(name.Substring(last + 1));
-				break;
 			case "show":
 				foreach (GameObject go in Engine.Objects)
 				{
@@ -86,7 +76,7 @@ public static class sceneplayer
 				Engine.Quit();
 				return false;
 			default:
-				Console.WriteLine("commands: tap NAME, wait SECONDS, enter NAME, drive KM, send NAME METHOD, show, prefs, quit");
+				Console.WriteLine("commands: tap NAME, wait SECONDS, enter NAME, drive KM, show, prefs, quit");
 				return true;
 		}
 		Engine.Frame(frame);

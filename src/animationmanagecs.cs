@@ -144,6 +144,7 @@ public class animationmanagecs : MonoBehaviour {
 
 
 		setlock ();
+		sethighscore ();
 
 	}
 

@@ -101,6 +101,7 @@ void showcontpopup()
 		// Set before the popup plays so Update does not start it again on later frames.
 		ispopupshowed = 1;
 		rcccontrol.SetActive(false);
+		checkforhighscore();
 		
 		// Speed 1 plays the popup forward; closing sets speed -1 and starts from the clip end to
 		// play it backward.

@@ -17,6 +17,7 @@ public class garagetests : playtest
 		Assert.Equal("2.5", Label("kmsprice").text);
 		Assert.Equal(51, Label("lblwarningnocoin").fontSize);
 		Assert.True(Shown("3Car"));
+		Assert.False(Shown("1Car"));
 		Assert.False(Shown("lockobj"));
 		Assert.False(Button("btnsoundon").enabled);
 		Assert.True(Button("btnsoundoff").enabled);
@@ -237,14 +238,16 @@ public class garagetests : playtest
 	{
 		PlayerPrefs.SetInt("savedhighscore", 9);
 		PlayerPrefs.SetInt("ishighscore", 1);
-		Assert.Contains("sound highsound", Play("send manager sethighscore"));
+		Assert.Contains("sound highsound", Play());
 		Assert.Equal("9", Label("highscore").text);
 		Assert.Equal(76, Label("highscore").fontSize);
 		Play("wait 0.2");
 		Assert.Equal(64, Label("highscore").fontSize);
 		Play("wait 0.2");
 		Assert.Equal(51, Label("highscore").fontSize);
-		Assert.DoesNotContain("highsound", Play("send manager sethighscore"));
+		StartRun("btnpointmode");
+		Assert.DoesNotContain("highsound", Play("tap btnclose", "wait 0.1"));
+		Assert.Equal("9", Label("highscore").text);
 	}
 
 	[Fact]

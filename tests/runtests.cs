@@ -142,6 +142,16 @@ public class runtests : playtest
 	}
 
 	[Fact]
+	public void PointRunAfterAStuntRunAddsNoKms()
+	{
+		StartRun("btnstuntmode");
+		Play("drive 4", "tap btnclose", "wait 0.1");
+		StartRun("btnpointmode");
+		Play("enter Teleporter 0", "tap btnclose", "wait 0.1");
+		Assert.Equal(4f, PlayerPrefs.GetFloat("totalkm"));
+	}
+
+	[Fact]
 	public void ResetLiftsAndShiftsTheCar()
 	{
 		StartRun("btnpointmode");
@@ -150,10 +160,10 @@ public class runtests : playtest
 	}
 
 	[Fact]
-	public void HigherScoreIsSavedAndFlagged()
+	public void HigherScoreIsSavedAndFlaggedWhenTheBatteryRunsOut()
 	{
 		StartRun("btnpointmode");
-		Play("enter Teleporter 0", "enter Teleporter 1", "send timer checkforhighscore");
+		Play("enter Teleporter 0", "enter Teleporter 1", "wait 30.1");
 		Assert.Equal(2, PlayerPrefs.GetInt("savedhighscore"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ishighscore"));
 	}
@@ -163,7 +173,7 @@ public class runtests : playtest
 	{
 		PlayerPrefs.SetInt("savedhighscore", 2);
 		StartRun("btnpointmode");
-		Play("enter Teleporter 0", "enter Teleporter 1", "send timer checkforhighscore");
+		Play("enter Teleporter 0", "enter Teleporter 1", "wait 30.1");
 		Assert.Equal(0, PlayerPrefs.GetInt("ishighscore"));
 	}
 
@@ -173,7 +183,7 @@ public class runtests : playtest
 		StartRun("btnstuntmode");
 		Play("drive 7");
 		Label("lblstunt").text = "3";
-		Play("send timer checkforhighscore");
+		Play("wait 30.1");
 		Assert.Equal(3, PlayerPrefs.GetInt("savedhighscore"));
 	}
 }
