@@ -103,7 +103,7 @@ public class checkpointcs : MonoBehaviour
 	{
 		
 		// for normal and extra mode - collect all check points
-		if (selectedmode == 1)
+		if (selectedmode != 2)
 		{
 			if (collider.gameObject.tag == "checkpoint")
 				{
@@ -159,7 +159,7 @@ public class checkpointcs : MonoBehaviour
 				settelepoter();
 				} // if ---- checkpoint last
 				
-				} // first inner if - selected mode is 1-normal
+				} // first inner if - selected mode is 0-normal or 1-extra
 		
 // other modes - we just collect all check point
 		else

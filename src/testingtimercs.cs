@@ -203,7 +203,7 @@ void checkforhighscore()
 		int scorevalue = 0;
 		// 1 is normalmaed
 		// 2- extras mode
-		if (tempy == 1)
+		if (tempy != 2)
 		{
 		lblcoin.SetActive(true);
 		// The label text must be a plain integer or int.Parse throws.

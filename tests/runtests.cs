@@ -33,6 +33,18 @@ public class runtests : playtest
 	}
 
 	[Fact]
+	public void RunWithNoSavedModeCountsAsAPointRun()
+	{
+		Play("tap btnstart", "tap btnpointmode");
+		PlayerPrefs.SetInt("selectedmode", 0);
+		Play("wait 1.8", "enter Teleporter 0");
+		Assert.Equal("1", Label("lblachieve").text);
+		Assert.True(Shown("Teleporter 1"));
+		Play("wait 30.1");
+		Assert.Equal(1, PlayerPrefs.GetInt("savedhighscore"));
+	}
+
+	[Fact]
 	public void LastTeleporterStartsTheRoundAgain()
 	{
 		PlayerPrefs.SetInt("savednos", 5);
