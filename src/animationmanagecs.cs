@@ -1323,10 +1323,10 @@ public class animationmanagecs : MonoBehaviour {
 			// popup opened.
 			if(savedpoints>=level2price)
 			{
-			int newprice = savedpoints - level2price;
-			PlayerPrefs.SetInt ("savedpoints",newprice);
+			int newsavedpoints = savedpoints - level2price;
+			PlayerPrefs.SetInt ("savedpoints",newsavedpoints);
 			
-			GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newprice.ToString();
+			GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newsavedpoints.ToString();
 			PlayerPrefs.SetInt("unlockedlevel2",1);
 			}
 			else
@@ -1339,10 +1339,10 @@ public class animationmanagecs : MonoBehaviour {
 			savedpoints = PlayerPrefs.GetInt ("savedpoints");
 			if(savedpoints>=level3price)
 			{
-				int newprice = savedpoints - level3price;
-				PlayerPrefs.SetInt ("savedpoints",newprice);
+				int newsavedpoints = savedpoints - level3price;
+				PlayerPrefs.SetInt ("savedpoints",newsavedpoints);
 				
-				GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newprice.ToString();
+				GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newsavedpoints.ToString();
 				PlayerPrefs.SetInt("unlockedlevel3",1);
 			}
 			else
@@ -1355,10 +1355,10 @@ public class animationmanagecs : MonoBehaviour {
 			savedpoints = PlayerPrefs.GetInt ("savedpoints");
 			if(savedpoints>=level4price)
 			{
-				int newprice = savedpoints - level4price;
-				PlayerPrefs.SetInt ("savedpoints",newprice);
+				int newsavedpoints = savedpoints - level4price;
+				PlayerPrefs.SetInt ("savedpoints",newsavedpoints);
 				
-				GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newprice.ToString();
+				GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newsavedpoints.ToString();
 				PlayerPrefs.SetInt("unlockedlevel4",1);
 			}
 			else
@@ -1414,10 +1414,10 @@ public class animationmanagecs : MonoBehaviour {
 	void buylevel2()
 	{
 		savedpoints = PlayerPrefs.GetInt ("savedpoints");
-		int newprice = savedpoints - level2price;
-		PlayerPrefs.SetInt ("savedpoints",newprice);
+		int newsavedpoints = savedpoints - level2price;
+		PlayerPrefs.SetInt ("savedpoints",newsavedpoints);
 		
-		GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newprice.ToString();
+		GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newsavedpoints.ToString();
 		PlayerPrefs.SetInt("unlockedlevel2",1);
 		btnlevel2.enabled = true;
 		btnlevel2locked.enabled = false;
@@ -1426,10 +1426,10 @@ public class animationmanagecs : MonoBehaviour {
 	void buylevel3()
 	{
 		savedpoints = PlayerPrefs.GetInt ("savedpoints");
-		int newprice = savedpoints - level3price;
-		PlayerPrefs.SetInt ("savedpoints",newprice);
+		int newsavedpoints = savedpoints - level3price;
+		PlayerPrefs.SetInt ("savedpoints",newsavedpoints);
 		
-		GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newprice.ToString();
+		GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newsavedpoints.ToString();
 		PlayerPrefs.SetInt("unlockedlevel3",1);
 		btnlevel3.enabled = true;
 		btnlevel3locked.enabled = false;
@@ -1438,10 +1438,10 @@ public class animationmanagecs : MonoBehaviour {
 	void buylevel4()
 	{
 		savedpoints = PlayerPrefs.GetInt ("savedpoints");
-		int newprice = savedpoints - level4price;
-		PlayerPrefs.SetInt ("savedpoints",newprice);
+		int newsavedpoints = savedpoints - level4price;
+		PlayerPrefs.SetInt ("savedpoints",newsavedpoints);
 		
-		GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newprice.ToString();
+		GameObject.Find ("dollarprice").GetComponent<GUIText>().text = newsavedpoints.ToString();
 		PlayerPrefs.SetInt("unlockedlevel4",1);
 		btnlevel4.enabled = true;
 		btnlevel4locked.enabled = false;
@@ -1551,8 +1551,8 @@ public class animationmanagecs : MonoBehaviour {
 		// ishighscore works as a one-shot flag: it is read here and reset to 0 below, so the
 		// fanfare plays only once per new record.
 		int newhighscore = PlayerPrefs.GetInt ("ishighscore");
-		int setsavedhighscore  = PlayerPrefs.GetInt ("savedhighscore");
-		GameObject.Find ("highscore").GetComponent<GUIText> ().text = setsavedhighscore.ToString ();
+		int savedhighscore  = PlayerPrefs.GetInt ("savedhighscore");
+		GameObject.Find ("highscore").GetComponent<GUIText> ().text = savedhighscore.ToString ();
 
 		if(newhighscore==1)
 		{

@@ -20,11 +20,11 @@ void Start ()
 public void btnclose()
 	{
 		// add the distance of this run to the total
-		float tempadd = PlayerPrefs.GetFloat("kmpassed"); 
-		float tempxx = PlayerPrefs.GetFloat("totalkm"); 
+		float kmpassed = PlayerPrefs.GetFloat("kmpassed"); 
+		float totalkm = PlayerPrefs.GetFloat("totalkm"); 
 		// Adds this run's saved distance onto the stored lifetime total; a missing key reads as 0,
 		// so the first run starts from zero.
-		float tempresult = tempadd + tempxx; 
+		float tempresult = kmpassed + totalkm; 
 		
 		PlayerPrefs.SetFloat ("totalkm",tempresult);
 		

@@ -36,9 +36,9 @@ public class checkpointcs : MonoBehaviour
 			
 			
 			// disable target objects - make them inactive
-			foreach (Transform tempxx in    GameObject.Find("Arrow").transform)
+			foreach (Transform child in    GameObject.Find("Arrow").transform)
 			{    
-			tempxx.gameObject.SetActive(false);
+			child.gameObject.SetActive(false);
 			} // for - we loop through all child objects
 
 			
@@ -60,9 +60,9 @@ public class checkpointcs : MonoBehaviour
 				GameObject.Find("lblachieve").GetComponent<GUIText>().text = "0";
 				
 				// enable target objects - make them active
-				foreach (Transform tempxx in    GameObject.Find("Arrow").transform)
+				foreach (Transform child in    GameObject.Find("Arrow").transform)
 				{    
-				tempxx.gameObject.SetActive(true);
+				child.gameObject.SetActive(true);
 				} // for - we loop through all child objects
 		
 			settelepoter();
@@ -107,30 +107,30 @@ public class checkpointcs : MonoBehaviour
 		{
 			if (collider.gameObject.tag == "checkpoint")
 				{
-				string tempx = collider.gameObject.name;
+				string teleportername = collider.gameObject.name;
 				string findtext = "Teleporter ";
-           		string resulttext = tempx.Replace(findtext, string.Empty);
+           		string resulttext = teleportername.Replace(findtext, string.Empty);
 				// Object names must be "Teleporter " plus an integer; any other name makes
 				// int.Parse throw.
-				int tempxx = (int.Parse(resulttext));
+				int teleporterindex = (int.Parse(resulttext));
 				
 				// Stores the index of the next teleporter to show, one past the one just reached.
-				PlayerPrefs.SetInt("savedcheckedpointfor1",(tempxx + 1)); // save teleporter,not tehh checkpiont
+				PlayerPrefs.SetInt("savedcheckedpointfor1",(teleporterindex + 1)); // save teleporter,not tehh checkpiont
 				
-				int tempno = PlayerPrefs.GetInt("savednos");
-				Debug.Log ("savednos before is" + tempno);
-				PlayerPrefs.SetInt("savednos",( tempno + 1));
+				int savednos = PlayerPrefs.GetInt("savednos");
+				Debug.Log ("savednos before is" + savednos);
+				PlayerPrefs.SetInt("savednos",( savednos + 1));
 				
 				
 				// Adds one to the number shown on the label rather than to the saved count.
 				GameObject.Find("lblachieve").GetComponent<GUIText>().text = (int.Parse(GameObject.Find("lblachieve").GetComponent<GUIText>().text) + 1).ToString();
 				
 				// Logs the value read before the increment, not the new count.
-				Debug.Log ("savednos after is" + tempno);
+				Debug.Log ("savednos after is" + savednos);
 				
 				// sound effect
-				int tempxm = PlayerPrefs.GetInt("savedsound");
-				if (tempxm == 0)
+				int savedsound = PlayerPrefs.GetInt("savedsound");
+				if (savedsound == 0)
 					{
 					GameObject.Find("coinsound").GetComponent<AudioSource>().Play();
 					}
@@ -142,8 +142,8 @@ public class checkpointcs : MonoBehaviour
 				// reset teleporter
 				PlayerPrefs.SetInt("savedcheckedpointfor1",(0)); // save teleporter,not tehh checkpiont
 				
-				int tempno = PlayerPrefs.GetInt("savednos");
-				PlayerPrefs.SetInt("savednos",( tempno + 1));
+				int savednos = PlayerPrefs.GetInt("savednos");
+				PlayerPrefs.SetInt("savednos",( savednos + 1));
 				
 				
 				GameObject.Find("lblachieve").GetComponent<GUIText>().text = (int.Parse(GameObject.Find("lblachieve").GetComponent<GUIText>().text) + 1).ToString();
@@ -151,8 +151,8 @@ public class checkpointcs : MonoBehaviour
 				
 					
 					// sound effect
-				int tempxm = PlayerPrefs.GetInt("savedsound");
-				if (tempxm == 0)
+				int savedsound = PlayerPrefs.GetInt("savedsound");
+				if (savedsound == 0)
 					{
 					GameObject.Find("coinsound").GetComponent<AudioSource>().Play();
 					}
@@ -168,8 +168,8 @@ public class checkpointcs : MonoBehaviour
 				if (collider.gameObject.tag == "checkpoint")
 					{
 					// sound effect
-				int tempxm = PlayerPrefs.GetInt("savedsound");
-				if (tempxm == 0)
+				int savedsound = PlayerPrefs.GetInt("savedsound");
+				if (savedsound == 0)
 					{
 					GameObject.Find("coinsound").GetComponent<AudioSource>().Play();
 					}
@@ -187,20 +187,20 @@ public class checkpointcs : MonoBehaviour
 		int tempindex = PlayerPrefs.GetInt("savedcheckedpointfor1");
 		
 		// now teleporter show - lighting is problematic:(
-		string tempxx = "Teleporter " + tempindex;
+		string teleportername = "Teleporter " + tempindex;
 				
 				// The arrow in Update follows this name, so it has to match the teleporter made
 				// active below.
-				targettolook = tempxx;
+				targettolook = teleportername;
 				
 			string findtext = "Teleporter ";
-           		string resulttext = tempxx.Replace(findtext, string.Empty);
+           		string resulttext = teleportername.Replace(findtext, string.Empty);
 					
 		// disable old teleporter
 		foreach (Transform child in    GameObject.Find("checkpointcontainer").transform)
 			{    
 			// Exactly one child stays active; if no name matches, every teleporter is hidden.
-			if (child.name == tempxx)
+			if (child.name == teleportername)
 				{
 				child.gameObject.SetActive(true);
 				}

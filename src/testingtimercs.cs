@@ -43,8 +43,8 @@ public float inputtimer;
  void Start()
  {
   // Let's initialize the timer
-	int tempmor = PlayerPrefs.GetInt("savedmusic");
-		if (tempmor == 0)
+	int savedmusic = PlayerPrefs.GetInt("savedmusic");
+		if (savedmusic == 0)
 			{
 			bgsound.Play();
 			}
@@ -165,8 +165,8 @@ void showbatterylow()
 
 void playbtnsound()
 			{
-			int tempxm = PlayerPrefs.GetInt("savedsound");
-						if (tempxm == 0)
+			int savedsound = PlayerPrefs.GetInt("savedsound");
+						if (savedsound == 0)
 							{
 							GameObject.Find("btnclick").GetComponent<AudioSource>().Play();
 							}
@@ -197,13 +197,13 @@ Debug.Log ("noclicked");
 void checkforhighscore()
 		{
 		int tempreffor = PlayerPrefs.GetInt("ishighscore");
-		int scoreint = PlayerPrefs.GetInt("savedhighscore");
+		int savedhighscore = PlayerPrefs.GetInt("savedhighscore");
 		
-		int tempy = PlayerPrefs.GetInt("selectedmode");
+		int selectedmode = PlayerPrefs.GetInt("selectedmode");
 		int scorevalue = 0;
 		// 1 is normalmaed
 		// 2- extras mode
-		if (tempy != 2)
+		if (selectedmode != 2)
 		{
 		lblcoin.SetActive(true);
 		// The label text must be a plain integer or int.Parse throws.
@@ -217,7 +217,7 @@ void checkforhighscore()
 		
 		
 		// A strictly higher score is needed; an equal score keeps the old record.
-		if (scorevalue > scoreint)
+		if (scorevalue > savedhighscore)
 			{
 		PlayerPrefs.SetInt("ishighscore",1 ); // save high score	
 		PlayerPrefs.SetInt("savedhighscore",scorevalue ); // save high score
