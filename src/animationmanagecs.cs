@@ -112,13 +112,8 @@ public class animationmanagecs : MonoBehaviour {
 		GameObject.Find ("nosscore").GetComponent<GUIText> ().text = displaysavednos.ToString ();
 		GameObject.Find ("kmsprice").GetComponent<GUIText> ().text = displaytotalkm.ToString ();
 
-		int savedunlockedcar = PlayerPrefs.GetInt ("savedunlockedcar");
 		// PlayerPrefs.GetInt returns 0 for a key that was never written. In this class a 0 means
 		// car 1, "not unlocked" or "sound on", depending on the key.
-		if(savedunlockedcar==0)
-		{
-			savedunlockedcar = 1;
-		}
 		int displaycarno = PlayerPrefs.GetInt ("selectedcar");
 		// When nothing is saved yet, car 1 is the default. The same fallback is repeated in
 		// btnbackclick and setselectbuyclick, and all of them must agree.
@@ -467,8 +462,6 @@ public class animationmanagecs : MonoBehaviour {
 	{
 		playbtnsound ();
 
-		int carnoselected = PlayerPrefs.GetInt ("selectedcar");
-
 		btnstart.isActivated = false;
 		btnsetting.isActivated = false;
 		btnmore.isActivated = false;
@@ -625,19 +618,10 @@ public class animationmanagecs : MonoBehaviour {
 
 	void setlock()
 	{
-		int unlockedcar = PlayerPrefs.GetInt ("savedunlockedcar");
-		if(unlockedcar==0)
-		{
-			unlockedcar = 1;
-		}
-
 		int savedunlockedcar2 = PlayerPrefs.GetInt ("savedunlockedcar2");
 		int savedunlockedcar3 = PlayerPrefs.GetInt ("savedunlockedcar3");
 		int savedunlockedcar4 = PlayerPrefs.GetInt ("savedunlockedcar4");
 		int savedunlockedcar5 = PlayerPrefs.GetInt ("savedunlockedcar5");
-		int savedunlockedcar6 = PlayerPrefs.GetInt ("savedunlockedcar6");
-		int savedunlockedcar7 = PlayerPrefs.GetInt ("savedunlockedcar7");
-		int savedunlockedcar8 = PlayerPrefs.GetInt ("savedunlockedcar8");
 
 		if(selectedcarno==1)
 		{
@@ -1223,10 +1207,6 @@ public class animationmanagecs : MonoBehaviour {
 	void showpopupmode()
 	{
 		playbtnsound ();
-		
-		// The value read here is not used afterwards.
-		int carnoselected = PlayerPrefs.GetInt ("selectedcar");
-
 		
 		// The mode popup's back button is made active before its slide-in starts, so it responds
 		// as soon as it is visible.

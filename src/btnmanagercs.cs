@@ -24,9 +24,7 @@ public void btnclose()
 		float totalkm = PlayerPrefs.GetFloat("totalkm"); 
 		// Adds this run's saved distance onto the stored lifetime total; a missing key reads as 0,
 		// so the first run starts from zero.
-		float tempresult = kmpassed + totalkm; 
-		
-		PlayerPrefs.SetFloat ("totalkm",tempresult);
+		PlayerPrefs.SetFloat ("totalkm",kmpassed + totalkm);
 		
 		Application.LoadLevel("garagescene");
 		}

@@ -89,10 +89,9 @@ public class checkpointcs : MonoBehaviour
 		if (selectedmode == 2)
 			{
 			 GameObject.Find("lblachieve").GetComponent<GUIText>().text =  "KM: " + RCCCarControllerV2.km.ToString();
-			 float tempx = (float)RCCCarControllerV2.km;
 			 // Written every frame so the distance is already saved when the garage adds it to the
 			 // total.
-			 PlayerPrefs.SetFloat ("kmpassed",tempx); // save score
+			 PlayerPrefs.SetFloat ("kmpassed",RCCCarControllerV2.km); // save score
 				
 				}
 	} // update function
@@ -192,9 +191,6 @@ public class checkpointcs : MonoBehaviour
 				// The arrow in Update follows this name, so it has to match the teleporter made
 				// active below.
 				targettolook = teleportername;
-				
-			string findtext = "Teleporter ";
-           		string resulttext = teleportername.Replace(findtext, string.Empty);
 					
 		// disable old teleporter
 		foreach (Transform child in    GameObject.Find("checkpointcontainer").transform)

@@ -196,7 +196,6 @@ Debug.Log ("noclicked");
 		
 void checkforhighscore()
 		{
-		int tempreffor = PlayerPrefs.GetInt("ishighscore");
 		int savedhighscore = PlayerPrefs.GetInt("savedhighscore");
 		
 		int selectedmode = PlayerPrefs.GetInt("selectedmode");
@@ -260,8 +259,6 @@ isbatterylow = 0;
 		GameObject.Find("contpopup").GetComponent<Animation>()["continuepopup"].time = GameObject.Find("contpopup").GetComponent<Animation>()["continuepopup"].length;
 		GameObject.Find("contpopup").GetComponent<Animation>().Play();
 		rcccontrol.SetActive(true);
-		
-		int tempy = PlayerPrefs.GetInt("selectedmode");
 		
 GameObject.Find("btnclose").GetComponent<EasyButton>().isActivated = true;
 		GameObject.Find("btnrefresh").GetComponent<EasyButton>().isActivated = true;
