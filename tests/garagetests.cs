@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// G1-G13 of shared/PLAN.md, then the rules of the garage that they rest on.
+// The garage scene, a test for each thing it does, then the rules that those rest on.
 public class garagetests : playtest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// R1-R8 of shared/PLAN.md, then the rules of the run that they rest on.
+// The driving run, a test for each thing it does, then the rules that those rest on.
 public class runtests : playtest
 {
 	static testingtimercs Timer
