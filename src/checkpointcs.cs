@@ -175,7 +175,7 @@ public class checkpointcs : MonoBehaviour
 					
 						
 					 
-					// Outside mode 1 each checkpoint is collected once by hiding it.
+					// In mode 2 each checkpoint is collected once by hiding it.
 					collider.gameObject.SetActive(false);
 					} // if - checkpoint
 				} // else -- other modes 
