@@ -5,11 +5,11 @@ using UnityEngine.UI;
 namespace Exploder.Demo
 {
     //target types
+    /// <summary>
+    /// Target kinds for the demo; None means no target.
+    /// </summary>
     public enum TargetType
     {
-        /// <summary>
-        /// Target kinds for the demo; None means no target.
-        /// </summary>
         DestroyableObject,
         UseObject,
         Default,
